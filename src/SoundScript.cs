@@ -19,6 +19,9 @@ public class SoundScript : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
+		EffClone = new GameObject[Eff.Length, 3];
+		Num = new int[Eff.Length];
+		SetEff ();
 	}
 
 	void Start ()
