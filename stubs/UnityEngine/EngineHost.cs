@@ -114,13 +114,13 @@ namespace UnityEngine
 			Time.frameCount++;
 			Input.BeginFrame ();
 			DispatchPointer ();
-			Physics2D.Step (Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours.ToList ()) {
 				if (!mb.started && mb.awoken && Live (mb)) {
 					mb.started = true;
 					Call (mb, "Start", null);
 				}
 			}
+			Physics2D.Step (Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours.ToList ()) {
 				if (mb.started && Live (mb)) Call (mb, "Update", null);
 			}
@@ -185,9 +185,10 @@ namespace UnityEngine
 		static void DestroyNow (Object o)
 		{
 			if (o.destroyed) return;
+			o.destroyed = true;
 			if (o is GameObject go) {
 				foreach (Transform child in go.transform) DestroyNow (child.gameObject);
-				go.transform.SetParent (null, false);
+				go.transform.parentTransform?.children.Remove (go.transform);
 				roots.Remove (go.transform);
 				objects.Remove (go);
 				foreach (Component c in go.components) Forget (c);
@@ -196,7 +197,6 @@ namespace UnityEngine
 				c.gameObject.components.Remove (c);
 				Forget (c);
 			}
-			o.destroyed = true;
 		}
 
 		static void Forget (Component c)
