@@ -389,9 +389,7 @@ namespace UnityEngine
 			for (Transform t = target.transform; t != null; t = t.parent) {
 				T[] handlers = t.gameObject.GetComponents<T> ();
 				if (handlers.Length == 0) continue;
-				foreach (T h in handlers) {
-					if (!(h is Behaviour b) || b.isActiveAndEnabled) send (h);
-				}
+				foreach (T h in handlers.Where (h => !(h is Behaviour b) || b.isActiveAndEnabled).ToList ()) send (h);
 				return;
 			}
 		}
