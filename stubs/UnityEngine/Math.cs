@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public static Vector2 one { get { return new Vector2 (1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
 		public float sqrMagnitude { get { return x * x + y * y; } }
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
@@ -41,7 +40,6 @@ namespace UnityEngine
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -57,7 +55,6 @@ namespace UnityEngine
 		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
 		{
@@ -70,14 +67,6 @@ namespace UnityEngine
 		public override string ToString () { return string.Format ("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
-	public struct Quaternion
-	{
-		public Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion (); } }
-		public static Quaternion Euler (Vector3 euler) { return new Quaternion { eulerAngles = euler }; }
-		public static Quaternion Euler (float x, float y, float z) { return Euler (new Vector3 (x, y, z)); }
-	}
-
 	public struct Color
 	{
 		public float r, g, b, a;
@@ -86,16 +75,8 @@ namespace UnityEngine
 		public Color (float r, float g, float b) : this (r, g, b, 1f) { }
 
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
-		public static Color black { get { return new Color (0, 0, 0, 1); } }
-		public static Color clear { get { return new Color (0, 0, 0, 0); } }
 
 		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
-	}
-
-	public struct Rect
-	{
-		public float x, y, width, height;
-		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
 	public struct Ray
@@ -114,26 +95,13 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
-
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 
 		public static float Clamp01 (float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
 
-		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Abs (float v) { return Math.Abs (v); }
 		public static int Abs (int v) { return Math.Abs (v); }
 		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
-		public static float Min (float a, float b) { return a < b ? a : b; }
-		public static float Max (float a, float b) { return a > b ? a : b; }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
 	}
 }

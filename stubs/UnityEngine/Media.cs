@@ -68,19 +68,12 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop;
-		public float volume = 1f;
-		public bool isPlaying { get; private set; }
+		public bool mute;
 
 		public void Play ()
 		{
-			isPlaying = true;
-			if (!mute && clip != null) EngineHost.Print ("sound: " + clip.name + (loop ? " (looping)" : ""));
+			if (!mute && clip != null) EngineHost.Print ("sound: " + clip.name);
 		}
-
-		public void Stop () { isPlaying = false; }
-
-		public void PlayOneShot (AudioClip clip) { PlayOneShot (clip, 1f); }
 
 		public void PlayOneShot (AudioClip clip, float volumeScale)
 		{
@@ -103,11 +96,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public string state;
-
 		public void Play (string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
-			state = stateName;
 			EngineHost.Print ("animation: " + name + " plays " + stateName);
 		}
 	}

@@ -63,8 +63,6 @@ namespace UnityEngine
 		public Transform transform { get; internal set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject (string name, params Type[] components)
 		{
 			this.name = name;
@@ -92,8 +90,6 @@ namespace UnityEngine
 			if (was && !activeInHierarchy) EngineHost.StopTree (this);
 		}
 
-		public bool CompareTag (string t) { return tag == t; }
-
 		public Component GetComponent (Type type)
 		{
 			if (type.IsInstanceOfType (transform)) return transform;
@@ -104,19 +100,9 @@ namespace UnityEngine
 
 		public T[] GetComponents<T> () { return components.Where (c => c is T && !c.destroyed).Cast<T> ().ToArray (); }
 
-		public T GetComponentInChildren<T> ()
-		{
-			if (GetComponent (typeof(T)) is T self) return self;
-			foreach (Transform child in transform) {
-				T found = child.gameObject.GetComponentInChildren<T> ();
-				if (found != null) return found;
-			}
-			return default (T);
-		}
-
 		public Component AddComponent (Type type)
 		{
-			if (typeof(UI.Graphic).IsAssignableFrom (type) || typeof(UI.Selectable).IsAssignableFrom (type)) transform.MakeRect ();
+			if (typeof(UI.Graphic).IsAssignableFrom (type) || typeof(UI.Button).IsAssignableFrom (type)) transform.MakeRect ();
 			Component c = (Component)Activator.CreateInstance (type);
 			c.gameObject = this;
 			components.Add (c);
@@ -137,11 +123,6 @@ namespace UnityEngine
 		{
 			return EngineHost.objects.FirstOrDefault (g => g.name == name && g.activeInHierarchy);
 		}
-
-		public static GameObject FindWithTag (string tag)
-		{
-			return EngineHost.objects.FirstOrDefault (g => g.tag == tag && g.activeInHierarchy);
-		}
 	}
 
 	public class Component : Object
@@ -153,8 +134,6 @@ namespace UnityEngine
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T> (); }
-		public bool CompareTag (string t) { return gameObject.tag == t; }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
 
 		// A fresh copy for Instantiate: the same field values, the engine's own state cleared.
@@ -185,22 +164,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return EngineHost.StartCoroutine (this, routine); }
 
-		public Coroutine StartCoroutine (string methodName)
-		{
-			return StartCoroutine ((IEnumerator)EngineHost.Call (this, methodName, null));
-		}
-
-		public void StopCoroutine (Coroutine routine) { EngineHost.coroutines.Remove (routine); }
-
-		public void StopCoroutine (IEnumerator routine) { EngineHost.coroutines.RemoveAll (c => c.routine == routine); }
-
-		public void StopAllCoroutines () { EngineHost.coroutines.RemoveAll (c => c.owner == this); }
-
 		public void Invoke (string methodName, float time) { EngineHost.invokes.Add (new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time }); }
-
-		public void CancelInvoke () { EngineHost.invokes.RemoveAll (i => i.owner == this); }
-
-		public static void print (object message) { Debug.Log (message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -235,8 +199,6 @@ namespace UnityEngine
 			set { localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles; }
 		}
 
-		public Quaternion rotation { get { return Quaternion.Euler (eulerAngles); } set { eulerAngles = value.eulerAngles; } }
-
 		static Vector3 Divide (Vector3 v, Vector3 s)
 		{
 			return new Vector3 (s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
@@ -265,12 +227,6 @@ namespace UnityEngine
 		List<Transform> Siblings { get { return parentTransform != null ? parentTransform.children : EngineHost.roots; } }
 
 		public void SetAsLastSibling () { Siblings.Remove (this); Siblings.Add (this); }
-
-		public void SetAsFirstSibling () { Siblings.Remove (this); Siblings.Insert (0, this); }
-
-		public int GetSiblingIndex () { return Siblings.IndexOf (this); }
-
-		public void SetSiblingIndex (int index) { Siblings.Remove (this); Siblings.Insert (Math.Min (index, Siblings.Count), this); }
 
 		public Transform Find (string n)
 		{
@@ -303,8 +259,6 @@ namespace UnityEngine
 			get { return new Vector2 (localPosition.x, localPosition.y); }
 			set { localPosition = new Vector3 (value.x, value.y, localPosition.z); }
 		}
-
-		public Rect rect { get { return new Rect (-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -334,16 +288,5 @@ namespace UnityEngine
 	public sealed class RangeAttribute : Attribute
 	{
 		public RangeAttribute (float min, float max) { }
-	}
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute
-	{
-		public HeaderAttribute (string header) { }
-	}
-
-	public static class Debug
-	{
-		public static void Log (object message) { EngineHost.Print ("log: " + message); }
 	}
 }

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point;
 		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -31,8 +30,6 @@ namespace UnityEngine
 		public const int DefaultRaycastLayers = ~4;
 
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { return Raycast (ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast (ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
 
 		// The nearest box the ray enters within maxDistance, on a layer of the mask.
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -81,7 +78,7 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2 (1, 1);
 		internal override Vector2 Half { get { Vector3 s = transform.lossyScale; return new Vector2 (Math.Abs (size.x * s.x), Math.Abs (size.y * s.y)) * 0.5f; } }
 	}
 
@@ -90,27 +87,18 @@ namespace UnityEngine
 		public Collider2D collider;
 		public Vector2 point;
 		public float distance;
-		public Transform transform { get { return collider.transform; } }
 		public static implicit operator bool (RaycastHit2D hit) { return hit.collider != null; }
 	}
 
 	public class Collision2D
 	{
 		public Vector2 relativeVelocity { get; internal set; }
-		public GameObject gameObject { get; internal set; }
-		public Collider2D collider { get; internal set; }
-		public Rigidbody2D rigidbody { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 	}
-
-	public enum ForceMode2D { Force, Impulse }
 
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
 		public float gravityScale = 1f;
-		public float mass = 1f;
-		public bool isKinematic;
 		public bool freezeRotation;
 		internal HashSet<Collider2D> contacts = new HashSet<Collider2D> (), triggers = new HashSet<Collider2D> ();
 
@@ -122,14 +110,6 @@ namespace UnityEngine
 			return rb;
 		}
 
-		public Vector2 position { get { return transform.position; } set { transform.position = new Vector3 (value.x, value.y, transform.position.z); } }
-
-		public void AddForce (Vector2 force) { AddForce (force, ForceMode2D.Force); }
-
-		public void AddForce (Vector2 force, ForceMode2D mode)
-		{
-			velocity += force / mass * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
-		}
 	}
 
 	public static class Physics2D
@@ -161,14 +141,14 @@ namespace UnityEngine
 				Collider2D body = own.FirstOrDefault (c => !c.isTrigger);
 				HashSet<Collider2D> touched = new HashSet<Collider2D> ();
 				Dictionary<Collider2D, Vector2> hitSpeed = new Dictionary<Collider2D, Vector2> ();
-				if (!rb.isKinematic) rb.velocity += gravity * rb.gravityScale * dt;
+				rb.velocity += gravity * rb.gravityScale * dt;
 				for (int axis = 0; axis < 2; axis++) {
 					Vector3 p = rb.transform.position;
 					float step = (axis == 0 ? rb.velocity.x : rb.velocity.y) * dt;
 					if (axis == 0) p.x += step;
 					else p.y += step;
 					rb.transform.position = p;
-					if (body == null || rb.isKinematic) continue;
+					if (body == null) continue;
 					foreach (Collider2D o in all) {
 						if (o.gameObject == rb.gameObject || o.isTrigger || !body.Overlaps (o, 1e-4f)) continue;
 						Vector2 d = body.Center - o.Center, h = body.Half + o.Half;
@@ -186,9 +166,9 @@ namespace UnityEngine
 						touched.Add (o);
 					}
 				}
-				foreach (Collider2D o in touched.Except (rb.contacts)) Collide (rb, body, o, "OnCollisionEnter2D", hitSpeed [o]);
-				foreach (Collider2D o in touched.Intersect (rb.contacts)) Collide (rb, body, o, "OnCollisionStay2D", hitSpeed [o]);
-				foreach (Collider2D o in rb.contacts.Except (touched)) Collide (rb, body, o, "OnCollisionExit2D", Vector2.zero);
+				foreach (Collider2D o in touched.Except (rb.contacts)) Collide (rb, o, "OnCollisionEnter2D", hitSpeed [o]);
+				foreach (Collider2D o in touched.Intersect (rb.contacts)) Collide (rb, o, "OnCollisionStay2D", hitSpeed [o]);
+				foreach (Collider2D o in rb.contacts.Except (touched)) Collide (rb, o, "OnCollisionExit2D", Vector2.zero);
 				rb.contacts = touched;
 				HashSet<Collider2D> inside = new HashSet<Collider2D> (all.Where (o => o.gameObject != rb.gameObject && (o.isTrigger || own.Any (c => c.isTrigger)) && own.Any (c => c.Overlaps (o, 0f))));
 				foreach (Collider2D o in inside.Except (rb.triggers)) Trigger (rb, own, o, "OnTriggerEnter2D");
@@ -197,11 +177,11 @@ namespace UnityEngine
 			}
 		}
 
-		static void Collide (Rigidbody2D rb, Collider2D body, Collider2D other, string message, Vector2 speed)
+		static void Collide (Rigidbody2D rb, Collider2D other, string message, Vector2 speed)
 		{
 			if (other.destroyed || rb.destroyed) return;
-			rb.gameObject.SendMessage (message, new Collision2D { relativeVelocity = speed, gameObject = other.gameObject, collider = other, rigidbody = other.GetComponent<Rigidbody2D> () });
-			if (!other.destroyed) other.gameObject.SendMessage (message, new Collision2D { relativeVelocity = -speed, gameObject = rb.gameObject, collider = body, rigidbody = rb });
+			rb.gameObject.SendMessage (message, new Collision2D { relativeVelocity = speed });
+			if (!other.destroyed) other.gameObject.SendMessage (message, new Collision2D { relativeVelocity = -speed });
 		}
 
 		static void Trigger (Rigidbody2D rb, Collider2D[] own, Collider2D other, string message)

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static int frameCount { get; internal set; }
-		public static float fixedDeltaTime { get { return EngineHost.FrameTime; } }
 	}
 
 	public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WindowsEditor, IPhonePlayer, Android }
@@ -83,8 +82,6 @@ namespace UnityEngine
 
 		public static bool GetKey (KeyCode key) { return frameKeys.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return frameKeys.Contains (key) && !framePrevious.Contains (key); }
-		public static bool GetKeyUp (KeyCode key) { return !frameKeys.Contains (key) && framePrevious.Contains (key); }
-		public static bool GetKey (string name) { return GetKey (KeyOf (name)); }
 		public static bool GetKeyDown (string name) { return GetKeyDown (KeyOf (name)); }
 
 		public static KeyCode KeyOf (string name)
@@ -175,7 +172,6 @@ namespace UnityEngine
 
 		public static void SetInt (string key, int value) { Set (key, value.ToString (CultureInfo.InvariantCulture)); }
 		public static void SetFloat (string key, float value) { Set (key, value.ToString ("R", CultureInfo.InvariantCulture)); }
-		public static void SetString (string key, string value) { Set (key, value); }
 
 		public static int GetInt (string key, int defaultValue = 0)
 		{
@@ -187,8 +183,6 @@ namespace UnityEngine
 			return Values.TryGetValue (key, out string v) && float.TryParse (v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
 
-		public static string GetString (string key, string defaultValue = "") { return Values.TryGetValue (key, out string v) ? v : defaultValue; }
-
 		public static bool HasKey (string key) { return Values.ContainsKey (key); }
 
 		public static void DeleteAll ()
@@ -196,8 +190,6 @@ namespace UnityEngine
 			Values.Clear ();
 			File.Delete (FilePath);
 		}
-
-		public static void Save () { }
 	}
 
 	public static class Resources

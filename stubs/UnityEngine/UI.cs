@@ -12,7 +12,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction> ();
 		public void AddListener (UnityAction call) { listeners.Add (call); }
-		public void RemoveAllListeners () { listeners.Clear (); }
 		public void Invoke () { foreach (UnityAction a in listeners.ToArray ()) a (); }
 	}
 }
@@ -34,15 +33,9 @@ namespace UnityEngine.UI
 	public class Text : Graphic
 	{
 		public string text = "";
-		public int fontSize = 14;
 	}
 
-	public class Selectable : Behaviour
-	{
-		public bool interactable = true;
-	}
-
-	public class Button : Selectable, IPointerClickHandler
+	public class Button : Behaviour, IPointerClickHandler
 	{
 		public class ButtonClickedEvent : Events.UnityEvent { }
 
@@ -57,7 +50,7 @@ namespace UnityEngine.UI
 
 		public void OnPointerClick (PointerEventData eventData)
 		{
-			if (interactable) onClick.Invoke ();
+			onClick.Invoke ();
 		}
 	}
 }
