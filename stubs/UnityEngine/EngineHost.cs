@@ -22,7 +22,7 @@ namespace UnityEngine
 		public static string DataPath { get { return dataPath; } set { dataPath = value; PlayerPrefs.Reload (); } }
 
 		public static Action<string> Output = Console.WriteLine;
-		public static bool Building { get; private set; }
+		internal static bool Building { get; private set; }
 		public static bool QuitRequested;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();

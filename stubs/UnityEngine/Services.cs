@@ -32,7 +32,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static bool held, wasHeld, down, up;
-		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> (), lastKeys = new HashSet<KeyCode> (), pressedKeys = new HashSet<KeyCode> ();
+		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> (), pressedKeys = new HashSet<KeyCode> ();
 		static HashSet<KeyCode> frameKeys = new HashSet<KeyCode> (), framePrevious = new HashSet<KeyCode> ();
 
 		public static Vector3 mousePosition;
