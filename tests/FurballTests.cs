@@ -164,6 +164,8 @@ public class FurballTests
 		Game.Start ("Furball");
 		Game.Do (GetKeyAndOpenDoor + "\n" + WalkRight);
 		Assert.Contains ("scene: Furball 2", Game.Do ("tap NextButton"));
+		// A tap right after a load reaches a started room.
+		Assert.Contains ("scene: Furball 2", Game.Do ("tap RetryButton"));
 	}
 
 	[Fact]
@@ -196,7 +198,9 @@ public class FurballTests
 	public void F11_A_cloud_comes_and_goes_and_a_dropped_vase_breaks ()
 	{
 		Game.Start ("Furball");
-		Assert.NotNull (GameObject.Find ("Cloud(Clone)"));
+		// The prefab keeps its small cloud through a scene load.
+		Game.Do ("tap RetryButton");
+		Assert.NotNull (GameObject.Find ("CloudSmall"));
 		Game.Do ("wait 0.6");
 		Assert.Null (GameObject.Find ("CloudSmall"));
 		Assert.NotNull (GameObject.Find ("Cloud(Clone)"));
@@ -238,7 +242,7 @@ public class FurballTests
 	{
 		Game.Start ("Furball 2");
 		Assert.Contains ("scene: Furball 2", Game.Do ("tap RetryButton"));
-		Game.Do ("wait 0.1\ntap HomeButton\ntap HomeCancelButton");
+		Game.Do ("tap HomeButton\ntap HomeCancelButton");
 		Assert.False (Active ("BacktoHomeBG"));
 		Assert.Contains ("scene: Title", Game.Do ("tap HomeButton\ntap HomeOKButton"));
 		Game.Start ("Furball");

@@ -84,7 +84,8 @@ namespace UnityEngine
 			Scene scene = scenes [name];
 			pendingScene = null;
 			foreach (GameObject go in objects.ToList ()) {
-				if (!go.transform.root.gameObject.persistent && !go.asset) DestroyNow (go);
+				GameObject root = go.transform.root.gameObject;
+				if (!root.persistent && !root.asset) DestroyNow (go);
 			}
 			activeScene = scene;
 			Print ("scene: " + name);
@@ -98,6 +99,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Skip (first).ToList ()) {
 				if (go.activeInHierarchy) AwakeObject (go);
 			}
+			StartNew ();
 		}
 
 		// ---- the frame ----
@@ -113,13 +115,9 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.frameCount++;
 			Input.BeginFrame ();
+			StartNew ();
 			DispatchPointer ();
-			foreach (MonoBehaviour mb in behaviours.ToList ()) {
-				if (!mb.started && mb.awoken && Live (mb)) {
-					mb.started = true;
-					Call (mb, "Start", null);
-				}
-			}
+			StartNew ();
 			Physics2D.Step (Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours.ToList ()) {
 				if (mb.started && Live (mb)) Call (mb, "Update", null);
@@ -136,6 +134,17 @@ namespace UnityEngine
 			foreach (Object o in destroyQueue.ToList ()) DestroyNow (o);
 			destroyQueue.Clear ();
 			if (pendingScene != null) LoadNow (pendingScene);
+		}
+
+		// Start comes before the first input and Update a behaviour sees.
+		static void StartNew ()
+		{
+			foreach (MonoBehaviour mb in behaviours.ToList ()) {
+				if (!mb.started && mb.awoken && Live (mb)) {
+					mb.started = true;
+					Call (mb, "Start", null);
+				}
+			}
 		}
 
 		static bool Live (MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }
