@@ -103,6 +103,7 @@ public static class RoomScene
 
 		// 画面
 		Transform canvas = Kit.Ui ("Canvas", null, 0, 0, 1080, 1920).transform;
+		canvas.gameObject.AddComponent<BoxCollider> ().size = new Vector3 (1080, 1920, 1);	// ズームの起点を探す Raycast 用
 		Image bg = Kit.Image ("BG", canvas, "BG");
 		Transform roomSprite = Kit.Ui ("RoomSprite", canvas).transform;
 		Transform uiRoot = Kit.Ui ("UIRoot", canvas).transform;
@@ -130,7 +131,7 @@ public static class RoomScene
 		}
 		Spot ("Color", uis [2], () => Change.CheckColorItem ());
 		Spot ("Inu", uis [4], () => Change.InuChange (1));
-		Spot ("Gacha", uis [4], () => Puzzle.PushGachaCoinButton ());
+		Spot ("Gacha", uis [4], () => Puzzle.PushPanelOpenButton (1));
 		Spot ("FurGame", uis [4], () => Puzzle.PushPanelOpenButton (3));
 		Spot ("PushKey", uis [4], () => Puzzle.PushPanelOpenButton (2));
 		for (int i = 0; i < 3; i++) {
@@ -160,18 +161,6 @@ public static class RoomScene
 		Kit.Obj ("1", Kit.Obj ("39", effPos).transform);
 		Kit.Obj ("2", effPos.Find ("39"));
 
-		// カプセルマシン（4 番の部屋にいる間だけ出る）
-		Transform gachaRoot = Kit.Ui ("4", puzzleObj).transform;
-		Kit.Image ("Gacha", gachaRoot, "Gacha").gameObject.AddComponent<Animator> ();
-		Puzzle.GachaRootObj = gachaRoot.gameObject;
-		Puzzle.GachaCoinObj = Kit.Off (Kit.Image ("GachaCoin", gachaRoot, "Coin").gameObject);
-		Puzzle.GachaCoinIreruObjA = Kit.Image ("CoinSlot", gachaRoot, "CoinSlot").gameObject;
-		Puzzle.GachaCoinIreruObjB = Kit.Off (Kit.Image ("CoinSlotIn", gachaRoot, "CoinSlotIn").gameObject);
-		Puzzle.Window100 = EngineHost.Texture ("Window100");
-		Puzzle.Window50 = EngineHost.Texture ("Window50");
-		Puzzle.GachaMat = EngineHost.Material ("Gacha");
-		Puzzle.GachaWindowMat = EngineHost.Material ("GachaWindow");
-
 		// パズルのパネル 0～14
 		Transform panelRoot = Kit.Ui ("Panels", canvas).transform;
 		Panels = new GameObject[15];
@@ -182,6 +171,18 @@ public static class RoomScene
 		}
 		Puzzle.PuzzleObj = puzzleObj.gameObject;
 		Puzzle.PanelObj = Panels;
+		// カプセルマシン（4 番の部屋から開くパネル 1。閉じるボタンは回っている間は効かない）
+		Transform gachaRoot = Panels [1].transform;
+		Kit.Image ("Gacha", gachaRoot, "Gacha").gameObject.AddComponent<Animator> ();
+		Puzzle.GachaRootObj = gachaRoot.gameObject;
+		Puzzle.GachaCoinObj = Kit.Off (Kit.Image ("GachaCoin", gachaRoot, "Coin").gameObject);
+		Puzzle.GachaCoinIreruObjA = Kit.Button ("CoinSlot", gachaRoot, Puzzle.PushGachaCoinButton, "CoinSlot").gameObject;
+		Puzzle.GachaCoinIreruObjB = Kit.Off (Kit.Image ("CoinSlotIn", gachaRoot, "CoinSlotIn").gameObject);
+		Puzzle.Window100 = EngineHost.Texture ("Window100");
+		Puzzle.Window50 = EngineHost.Texture ("Window50");
+		Puzzle.GachaMat = EngineHost.Material ("Gacha");
+		Puzzle.GachaWindowMat = EngineHost.Material ("GachaWindow");
+
 		Dials ("BoxBlue", 4, 4, 4);
 		Dials ("BoxShika", 5, 4, 5);
 		Dials ("Toge", 6, 3, 4);

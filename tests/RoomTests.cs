@@ -110,13 +110,17 @@ public class RoomTests
 		Assert.False (On ("Room0") || On ("UI0"));
 		Assert.Equal (1, Pref ("NazoFlag0"));
 		Assert.Equal (1, Pref ("NazoFlagBak0"));
-		Assert.Contains ("sound: zoom", Game.Do ("tap 5" + Move));
+		// A zoom grows from the tapped button's point.
+		Vector3 spot = Game.Find ("UI1").transform.Find ("5").position;
+		Assert.Contains ("sound: zoom", Game.Do ("tap 5"));
+		Assert.InRange (Game.Find ("Room5").transform.position.y, spot.y - 5, spot.y + 5);
+		Game.Do (Move);
 		Assert.True (On ("Room5") && On ("Panel4"));
 		Game.Do ("tap 1" + Move + "tap 0" + Move + "tap 3" + Move);
 		Assert.True (On ("Room3"));
 		Assert.False (On ("Panel4") || On ("Room1"));
 		Game.Do ("tap 4");
-		Assert.True (On ("Room4") && On ("UI4") && On ("Puzzle/4"));
+		Assert.True (On ("Room4") && On ("UI4"));
 		Assert.False (On ("Room3"));
 		Assert.Equal (4, Pref ("NazoFlag0"));
 	}
@@ -194,8 +198,9 @@ public class RoomTests
 	{
 		Resume (7, 6);
 		Game.Do ("tap -7\ntap Slot0\ntap 1" + Move + "tap 0" + Move + "tap 3" + Move + "tap 4");
-		Assert.True (On ("Puzzle/4"));
-		string said = Game.Do ("tap Gacha\nwait 1");
+		Game.Do ("tap Gacha");
+		Assert.True (On ("Panel1"));
+		string said = Game.Do ("tap CoinSlot\nwait 1");
 		Assert.Contains ("sound: coin", said);
 		Assert.True (On ("GachaCoin"));
 		Assert.Equal ("Empty", Slot (0));
@@ -204,8 +209,12 @@ public class RoomTests
 		Assert.Contains ("sound: gacha-turn", said);
 		Assert.Equal ("Item11", Slot (0));
 		Assert.True (On ("CoinSlotIn"));
-		Assert.Contains ("picture: Gacha shows Window100", Game.Do ("wait 2"));
+		Assert.Contains ("picture: Gacha shows Window100", Game.Do ("tap Close1\nwait 2"));
 		Assert.False (On ("CoinSlotIn"));
+		// Closing is refused while the machine turns, then gives the moves back.
+		Assert.True (On ("Panel1"));
+		Game.Do ("tap Close1\ntap 3" + Move);
+		Assert.True (On ("Room3"));
 	}
 
 	[Fact]
