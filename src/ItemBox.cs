@@ -21,6 +21,28 @@ public class ItemBox : MonoBehaviour {
 		BoxItemNum = new int[ItemBoxObj.Length];
 	}
 
+	// 保存したアイテムを戻す（メインが0ならBak）。ResetData 1 は新しいゲーム：空の箱を書き戻す
+	void Start () {
+		for (int i = 0; i < ItemBoxObj.Length; i++) {
+			int itemId = 0;
+			if (PlayerPrefs.GetInt ("ResetData", 0) != 1) {
+				itemId = PlayerPrefs.GetInt ("ItemBox" + i, 0);
+				if (itemId == 0) {
+					itemId = PlayerPrefs.GetInt ("ItemBoxBak" + i, 0);
+				}
+			}
+			SetBox (i, itemId);
+		}
+	}
+
+	// 枠にアイテムを入れて（0は空き）保存する
+	void SetBox(int i, int itemId){
+		BoxItemNum [i] = itemId;
+		PlayerPrefs.SetInt ("ItemBox" + i, itemId);
+		PlayerPrefs.SetInt ("ItemBoxBak" + i, itemId);
+		ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite = ItemSprite [itemId];
+	}
+
 	// アイテム入手時のSE
 	public void GetItemSound(){
 		LinkSoundScript.PlaySound (3, 1.0f);
@@ -35,8 +57,7 @@ public class ItemBox : MonoBehaviour {
 	public void GetItem(int itemId){
 		for (int i = 0; i < ItemBoxObj.Length; i++) {
 			if (BoxItemNum [i] == 0) {
-				BoxItemNum [i] = itemId;
-				ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite = ItemSprite [itemId];
+				SetBox (i, itemId);
 				GetItemSound ();
 				return;
 			}
@@ -90,8 +111,7 @@ public class ItemBox : MonoBehaviour {
 	public void DelItemBox(int itemId){
 		for (int i = 0; i < BoxItemNum.Length; i++) {
 			if (BoxItemNum [i] == itemId) {
-				BoxItemNum [i] = 0;
-				ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite = ItemSprite [0];
+				SetBox (i, 0);
 				ItemBoxObj [i].transform.Find ("UseImage").gameObject.SetActive (false);
 				break;
 			}

@@ -74,12 +74,13 @@ public class RoomTests
 		Assert.Equal ("アイテムボックスが\nいっぱいです。", Label ("ItemBoxFullText"));
 
 		log.Clear ();
-		Start (null, "NazoFlag0=5", "NazoFlag1=1", "Language=1", "PlayBGM=1");
+		Start (null, "NazoFlag0=5", "NazoFlag1=1", "Language=1", "PlayBGM=1", "ItemBox1=0", "ItemBoxBak1=7");
 		Assert.DoesNotContain ("sound: bgm", log.ToString ());
 		Assert.True (On ("Room5") && On ("Room5/B") && On ("Room1/B"));
 		Assert.False (On ("Room0"));
 		Assert.True (On ("Panel5"));
 		Assert.Equal ("The item box is full.", Label ("ItemBoxFullText"));
+		Assert.Equal ("Item7", Slot (1));
 	}
 
 	[Fact]
@@ -132,6 +133,7 @@ public class RoomTests
 		Assert.True (On ("UI5/-3"));
 		Game.Do ("tap -3");
 		Assert.Equal ("Item1", Slot (0));
+		Assert.Equal (1, Pref ("ItemBoxBak0"));
 		Assert.False (On ("UI5/-3"));
 		Assert.True (On ("Room5/F"));
 		Assert.Equal (1, Pref ("NazoFlag3"));
@@ -381,8 +383,10 @@ public class RoomTests
 	public void ChangeRoom_loads_by_ResetData_and_falls_back_on_the_Bak_keys ()
 	{
 		// 1 wipes the saved keys and starts the long intro (set 2)
-		Start (null, "ResetData=1", "NazoFlag0=5", "NazoFlagBak0=5", "TapCount=9");
+		Start (null, "ResetData=1", "NazoFlag0=5", "NazoFlagBak0=5", "TapCount=9", "ItemBoxBak0=3");
 		Assert.True (On ("Room0"));
+		Assert.Equal ("Empty", Slot (0));
+		Assert.Equal (0, Pref ("ItemBoxBak0"));
 		Assert.Equal (0, Pref ("NazoFlag0"));
 		Assert.Equal (0, Pref ("NazoFlagBak0"));
 		Assert.Equal (0, Pref ("TapCount"));
