@@ -23,9 +23,10 @@ public class ItemBox : MonoBehaviour {
 
 	// 保存したアイテムを戻す（メインが0ならBak）。ResetData 1 は新しいゲーム：空の箱を書き戻す
 	void Start () {
+		bool newGame = PlayerPrefs.GetInt ("ResetData", 0) == 1;
 		for (int i = 0; i < ItemBoxObj.Length; i++) {
 			int itemId = 0;
-			if (PlayerPrefs.GetInt ("ResetData", 0) != 1) {
+			if (!newGame) {
 				itemId = PlayerPrefs.GetInt ("ItemBox" + i, 0);
 				if (itemId == 0) {
 					itemId = PlayerPrefs.GetInt ("ItemBoxBak" + i, 0);
