@@ -510,19 +510,23 @@ public class AdfurikunSampleC : MonoBehaviour
 	}
 
     /// <summary>
-    /// Reads Android DisplayMetrics.density through JNI, creating new Java objects on every call.
-    /// It is Android-only.
+    /// Reads Android DisplayMetrics.density through JNI, releasing the Java objects it creates.
+    /// Off Android there is no JNI, so the density is worked out as dpi / 160, the same ratio.
     /// </summary>
     public static float GetDensity()
     {
-        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return Screen.dpi / 160f;
+        }
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 
-        AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+        using (AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext"))
 
-        AndroidJavaObject resources = context.Call<AndroidJavaObject>("getResources");
+        using (AndroidJavaObject resources = context.Call<AndroidJavaObject>("getResources"))
 
-        AndroidJavaObject displayMetrics = resources.Call<AndroidJavaObject>("getDisplayMetrics");
+        using (AndroidJavaObject displayMetrics = resources.Call<AndroidJavaObject>("getDisplayMetrics"))
         return displayMetrics.Get<float>("density");
     }
 

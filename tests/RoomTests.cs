@@ -289,7 +289,7 @@ public class RoomTests
 	}
 
 	[Fact]
-	public void R13_On_Android_room_2_places_and_plays_the_native_ad_and_the_debug_buttons_drive_it ()
+	public void R13_On_Android_and_iOS_room_2_places_and_plays_the_native_ad_and_the_debug_buttons_drive_it ()
 	{
 		Start ("Android");
 		Assert.Contains ("Native ad: hidden", Game.Do (Intro + "\nwait 3"));
@@ -302,6 +302,11 @@ public class RoomTests
 		Assert.Contains ("Native ad: disposed", said);
 		Assert.Contains ("Interstitial video: playing", said);
 		Assert.Contains ("Native ad: hidden at 135,1459", Game.Do ("tap 3" + Move));
+
+		// iOS has no JNI: the position and size go in dp from the screen's dpi.
+		Start ("IPhonePlayer");
+		Game.Do (Intro + "\nwait 3");
+		Assert.Contains ("Native ad: playing at 68,730 size 405x225", Game.Do ("tap 3" + Move + "tap 2\nwait 2"));
 	}
 
 	[Fact]

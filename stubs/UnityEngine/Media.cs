@@ -103,11 +103,18 @@ namespace UnityEngine
 	}
 
 	// The device that AndroidJava calls reach: it answers the display density, from a setting.
-	public class AndroidJavaObject
+	// Off Android there is no Java VM, so making one fails.
+	public class AndroidJavaObject : IDisposable
 	{
 		readonly string kind;
 
-		public AndroidJavaObject (string kind) { this.kind = kind; }
+		public AndroidJavaObject (string kind)
+		{
+			if (EngineHost.Platform != RuntimePlatform.Android) throw new InvalidOperationException ("no Java VM on " + EngineHost.Platform);
+			this.kind = kind;
+		}
+
+		public void Dispose () { }
 
 		static readonly string[][] Links = {
 			new[] { "com.unity3d.player.UnityPlayer", "currentActivity", "activity" },

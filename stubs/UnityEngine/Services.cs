@@ -108,6 +108,7 @@ namespace UnityEngine
 	{
 		public static int width { get { return EngineHost.ScreenWidth; } }
 		public static int height { get { return EngineHost.ScreenHeight; } }
+		public static float dpi { get { return EngineHost.Density * 160f; } }
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 	}
 
