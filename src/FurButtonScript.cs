@@ -41,7 +41,7 @@ public class FurButtonScript : MonoBehaviour, IDragHandler,IEndDragHandler,Unity
 
 	/// <summary>
 	/// Any press or drag clears the jump flag. JumpButton is neither enlarged nor given a sound;
-	/// every other button grows to 1.2 and plays its click.
+	/// every other button grows to 1.2, and plays its click on the press (a 0), not on each drag.
 	/// </summary>
 	void SetPushButton(GameObject go,int a) {
 
@@ -51,7 +51,9 @@ public class FurButtonScript : MonoBehaviour, IDragHandler,IEndDragHandler,Unity
 		if (name == "JumpButton") {
 		} else {
 			go.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			SoundButton (go);
+			if (a == 0) {
+				SoundButton (go);
+			}
 		}
 
 		if (name == "HomeButton") {
