@@ -112,8 +112,8 @@ public class MofuCharCon : MonoBehaviour
             horizontal = Input.GetAxis("Horizontal");
             int touchCount = Input.touchCount;
             int touchState = 0;
-            // Only the first finger is used. TouchPhase.Canceled leaves touchState at 0, so a
-            // cancelled touch never runs the release branch below.
+            // Only the first finger is used. A touch the system cancels ends like a lifted one, so
+            // it runs the release branch below.
             if (touchCount > 0)
             {
                 Touch touch = Input.GetTouch(0);
@@ -123,7 +123,7 @@ public class MofuCharCon : MonoBehaviour
                 {
                     touchState = 1;
                 }
-                else if (touch.phase == TouchPhase.Ended)
+                else if ((touch.phase == TouchPhase.Ended) || (touch.phase == TouchPhase.Canceled))
                 {
                     touchState = 2;
                 }
