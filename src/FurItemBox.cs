@@ -129,8 +129,8 @@ public class FurItemBox : MonoBehaviour {
 		int box = -1;
 		for (int i = 0; i < ItemBoxObj.Length; i++) {
 			// A slot counts as free while its picture is the sprite named "FurEmpty", so this name
-			// must match the asset.
-			if (ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite.name == "FurEmpty") {
+			// must match the asset, and no item is on its way to it (BoxItemNum 0).
+			if (BoxItemNum [i] == 0 && ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite.name == "FurEmpty") {
 				box = i;			// 空きのあるフレーム番号
 				break;
 			}
@@ -288,12 +288,12 @@ public class FurItemBox : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// True when at least one slot still shows the "FurEmpty" sprite.
+	/// True when at least one slot still shows the "FurEmpty" sprite and holds no item yet.
 	/// </summary>
 	public bool CheckItemBoxEmpty(){
 		bool Flag = false;
 		for (int i = 0; i < ItemBoxObj.Length; i++) {
-			if (ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite.name == "FurEmpty") {
+			if (BoxItemNum [i] == 0 && ItemBoxObj [i].transform.Find ("ItemImage").gameObject.GetComponent<Image> ().sprite.name == "FurEmpty") {
 				Flag = true;			// 空きのあるフレーム番号
 				break;
 			}
