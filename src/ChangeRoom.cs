@@ -676,18 +676,18 @@ public class ChangeRoom : MonoBehaviour {
 		}
 
 		// Flag 33 equals ChangeZ0+8 with the default 25, which is the flag CheckPenPen sets when
-		// the puzzle is solved. Once it is set, all eight slot targets are hidden and the solved
-		// arrangement is drawn: Z0, ZZ1, ZZZ2 and ZZZZ3. The per-slot flags are zero by then, so
+		// the puzzle is solved. Once it is set, all eight slot targets are hidden and a fixed
+		// arrangement is drawn: Z3, ZZ0, ZZZ1 and ZZZZ2. The per-slot flags are zero by then, so
 		// the slot blocks above draw nothing.
 		if(NazoFlag[33] == 1){
 			string na = "Z";
 			string na2 = "ZZ";
 			string na3 = "ZZZ";
 			string na4 = "ZZZZ";
-			string ns1 = "0";
-			string ns2 = "1";
-			string ns3 = "2";
-			string ns4 = "3";
+			string ns1 = "3";
+			string ns2 = "0";
+			string ns3 = "1";
+			string ns4 = "2";
 
 			int RoomNum = Z0Current;
 			int BackNum = Z0Back;
