@@ -267,18 +267,18 @@ public class AdfurikunSampleC : MonoBehaviour
 			}
 		} else if(debug==1){
 			xx = xx ;
-			yy = (int)( yy);
+			yy = yy;
 			movieNativeAdViewUtility.setMovieNativeAdView (xx, yy, w, h);
 			addLog("1/1");
 		} else if(debug==2){
 			// debug 2 and 3 halve or quarter only the position; the size stays the same.
 			xx = xx/2;
-			yy = (int)(yy/2);
+			yy = yy/2;
 			movieNativeAdViewUtility.setMovieNativeAdView (xx, yy, w, h);
 			addLog("1/2");
 		} else if(debug==3){
 			xx = xx / 4;
-			yy = (int)(yy/ 4) ;
+			yy = yy/ 4 ;
 			addLog("1/4");
 			movieNativeAdViewUtility.setMovieNativeAdView (xx, yy, w, h);
 		} else if (debug == 4) {
@@ -533,11 +533,11 @@ public class AdfurikunSampleC : MonoBehaviour
     public static int GetDpFromPx(float px)
     {
         // Rounds to the nearest dp: 301 px at density 2.0 gives 150.5 + 0.5, which is 151.
-        return (int)((float)(px / GetDensity() + 0.5f));
+        return (int)(px / GetDensity() + 0.5f);
     }
 
 	public static int GetPxFromDp( float dp )
 	{
-        return (int)((float)(dp * GetDensity() + 0.5f));
+        return (int)(dp * GetDensity() + 0.5f);
 	}
 }

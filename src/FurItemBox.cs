@@ -148,7 +148,7 @@ public class FurItemBox : MonoBehaviour {
 	/// shrinks it into the chosen box slot. The box contents update only after the animation ends.
 	/// </summary>
 	IEnumerator CoGetItem(int itemId, int box){
-		ViewportPoint = (Vector2)Camera.main.ScreenToViewportPoint (Input.mousePosition);
+		ViewportPoint = Camera.main.ScreenToViewportPoint (Input.mousePosition);
 		TouchPoint = ViewportPoint;
 		// UI to SCreen
 		Vector2 WorldObject_ScreenPosition = WorldObjectScreenPosition(TouchPoint, CanvasObj);

@@ -321,7 +321,7 @@ public class MofuCharCon : MonoBehaviour
                     // Dividing by half the base width maps the knob position to about -1..1 per
                     // axis. With a width of 200 and the knob at (150,0), this gives (1.5,0), which
                     // is normalised to (1,0), and the knob is pulled back to (100,0).
-                    Vector2 stickVector = (Vector2)(this.StickMoveObj.GetComponent<Image>().rectTransform.localPosition / x);
+                    Vector2 stickVector = this.StickMoveObj.GetComponent<Image>().rectTransform.localPosition / x;
                     float magnitude = stickVector.magnitude;
                     if (magnitude >= 1f)
                     {
