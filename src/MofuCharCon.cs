@@ -331,9 +331,8 @@ public class MofuCharCon : MonoBehaviour
                     vertical = stickVector.y;
                     horizontal = stickVector.x;
                     float angle = Mathf.Atan2(stickVector.y, stickVector.x);
-                    // 57.29578 is 180/π, converting radians to degrees so the knob image points
-                    // along the stick.
-                    angle *= 57.29578f;
+                    // Converts radians to degrees so the knob image points along the stick.
+                    angle *= Mathf.Rad2Deg;
                     Vector3 eulerAngles = this.StickMoveObj.GetComponent<Image>().rectTransform.eulerAngles;
                     eulerAngles.z = angle;
                     this.StickMoveObj.GetComponent<Image>().rectTransform.eulerAngles = eulerAngles;

@@ -95,6 +95,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
+
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 
 		public static float Clamp01 (float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
