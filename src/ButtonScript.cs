@@ -25,21 +25,18 @@ public class ButtonScript : MonoBehaviour, IDragHandler, IEndDragHandler, IPoint
         {
             // pointerPressRaycast can be a child graphic, so the scaled object may not be this
             // one.
-            GameObject gameObject = eventData.pointerPressRaycast.gameObject;
-            gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+            eventData.pointerPressRaycast.gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
         }
     }
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        GameObject gameObject = eventData.pointerPressRaycast.gameObject;
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+        eventData.pointerPressRaycast.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
     }
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        GameObject gameObject = eventData.pointerPressRaycast.gameObject;
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+        eventData.pointerPressRaycast.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
     }
 
     /// <summary>
@@ -52,6 +49,5 @@ public class ButtonScript : MonoBehaviour, IDragHandler, IEndDragHandler, IPoint
 
     private void SoundButton(GameObject go)
     {
-        string name = go.name;
     }
 }

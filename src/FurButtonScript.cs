@@ -66,8 +66,6 @@ public class FurButtonScript : MonoBehaviour, IDragHandler,IEndDragHandler,Unity
 	/// Release or end of drag restores the scale and clears both hold flags, whatever button it is.
 	/// </summary>
 	void SetUpButton(GameObject go,int a)  {
-		string name = go.name;
-		
 		go.transform.localScale = new Vector3 (1f, 1f, 1f);
 		LinkPlayerController.isPushButton = false;
 		LinkMofuCharCon.isJumpButton = false;

@@ -253,16 +253,14 @@ public class FurItemBox : MonoBehaviour {
 	Vector2 WorldObjectScreenPosition(Vector2 vp, GameObject ro) {
 		RectTransform CanvasRect = ro.GetComponent<RectTransform>();
 		Vector2 CanvasPos = Vector2.zero;
-		Vector2 ViewportPosition = Vector2.zero;
 
-		Vector2 ret= ViewportPosition;
+		Vector2 ret= Vector2.zero;
 		// Converts a viewport point (0 to 1) into canvas coordinates centred on the canvas middle.
 		// For example, with a width of 800, x = 0.75 gives 0.75*800 - 400 = 200.
 		ret.x = vp.x*CanvasRect.sizeDelta.x - CanvasRect.sizeDelta.x*0.5f - CanvasPos.x;
 		ret.y = vp.y*CanvasRect.sizeDelta.y- CanvasRect.sizeDelta.y*0.5f - CanvasPos.y;
-		ViewportPosition = ret;
 
-		return ViewportPosition;
+		return ret;
 	}
 
 	public bool CheckGetItem(int buttonNum){

@@ -106,10 +106,8 @@ public class MofuCharCon : MonoBehaviour
         // isPushButton and isActive.
         if (this.grounded && !this.Playerlink.isPushButton && this.isActive)
         {
-            float vertical = 0f;
-            float horizontal = 0f;
-            vertical = Input.GetAxis("Vertical");
-            horizontal = Input.GetAxis("Horizontal");
+            float vertical = Input.GetAxis("Vertical");
+            float horizontal = Input.GetAxis("Horizontal");
             int touchCount = Input.touchCount;
             int touchState = 0;
             // Only the first finger is used. A touch the system cancels ends like a lifted one, so
