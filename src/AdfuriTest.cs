@@ -43,10 +43,10 @@ public class AdfuriTest : MonoBehaviour
             GameObject obj = GameObject.Find("AdfurikunMovieRewardUtility");
             if (obj != null)
             {
-                AdfurikunMovieRewardUtility movieRewwardObject = obj.GetComponent<AdfurikunMovieRewardUtility>();
+                AdfurikunMovieRewardUtility movieRewardUtil = obj.GetComponent<AdfurikunMovieRewardUtility>();
                 // Hands this GameObject to the utility as the source object for its reward
                 // results.
-                movieRewwardObject.setMovieRewardSrcObject(this.gameObject);
+                movieRewardUtil.setMovieRewardSrcObject(this.gameObject);
 
             }
         }
@@ -77,8 +77,8 @@ public class AdfuriTest : MonoBehaviour
         GameObject obj = GameObject.Find("AdfurikunMovieRewardUtility");
         if (obj != null)
         {
-            AdfurikunMovieRewardUtility movieRewwardObject = obj.GetComponent<AdfurikunMovieRewardUtility>();
-            movieRewwardObject.playMovieReward();
+            AdfurikunMovieRewardUtility movieRewardUtil = obj.GetComponent<AdfurikunMovieRewardUtility>();
+            movieRewardUtil.playMovieReward();
         }
         else
         {

@@ -1914,8 +1914,8 @@ public class FurPuzzleManager : MonoBehaviour {
 
 		//リンゴの赤い数
 		for (int i = 0; i < 11; i++) {
-			string b = "" + i;
-			if (LinkGuiManager.RoomObj [2].transform.Find (b).gameObject.activeSelf) {
+			string childName = "" + i;
+			if (LinkGuiManager.RoomObj [2].transform.Find (childName).gameObject.activeSelf) {
 				RedNum++;
 			}
 		}
@@ -1932,18 +1932,18 @@ public class FurPuzzleManager : MonoBehaviour {
 			LinkGuiManager.RoomObj [2].transform.Find (n).gameObject.SetActive (false);
 			RedNum--;
 		}
-		int itemnum = 0;
-		// Finds the inventory slot that holds item 2. If none is found, itemnum stays 0 and the
+		int itemSlot = 0;
+		// Finds the inventory slot that holds item 2. If none is found, itemSlot stays 0 and the
 		// first slot's sprite is changed instead.
 		for (int i = 0; i < LinkItemBox.BoxItemNum.Length; i++) {
 			if (LinkItemBox.BoxItemNum [i] == 2) {
-				itemnum = i;
+				itemSlot = i;
 				break;
 			}
 		}
 		// RedNum ranges from 0 to 6, so AppleItemSprite needs seven entries. For example, three
 		// red apples show sprite 3.
-		LinkItemBox.ItemBoxObj [itemnum].transform.Find ("ItemImage").gameObject.GetComponent<Image>().sprite = LinkItemBox.AppleItemSprite[RedNum];
+		LinkItemBox.ItemBoxObj [itemSlot].transform.Find ("ItemImage").gameObject.GetComponent<Image>().sprite = LinkItemBox.AppleItemSprite[RedNum];
 
 		// The puzzle is solved only when exactly six apples are red and they are apples 0, 3, 4,
 		// 6, 8 and 10. Solving it uses up item 2 and changes rooms.

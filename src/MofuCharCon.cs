@@ -236,11 +236,11 @@ public class MofuCharCon : MonoBehaviour
                         {
                             isTouchMoveObj = true;
                             TouchMoveObj = hitd.collider.gameObject;
-                            Vector3 gg = Camera.main.ScreenToWorldPoint(TouchPos);
+                            Vector3 touchWorld = Camera.main.ScreenToWorldPoint(TouchPos);
                             // The offset keeps the grab point under the finger. For example, a
                             // block at x=2 grabbed at world x=2.5 gives offset 0.5, and moving the
                             // finger to x=4 puts the block at 3.5.
-                            TouchPosOffSet = gg - TouchMoveObj.transform.position;
+                            TouchPosOffSet = touchWorld - TouchMoveObj.transform.position;
                             TouchPosOffSet.z = 0f;
                             if (hitd.collider.name == "Move")
                             {
@@ -365,16 +365,16 @@ public class MofuCharCon : MonoBehaviour
             {
                 if (this.isTouchMoveObj)
                 {
-                    Vector3 e = Camera.main.ScreenToWorldPoint(this.TouchPos);
-                    e.z = 0f;
-                    Vector3 a = e - this.TouchPosOffSet;
+                    Vector3 touchWorld = Camera.main.ScreenToWorldPoint(this.TouchPos);
+                    touchWorld.z = 0f;
+                    Vector3 blockPos = touchWorld - this.TouchPosOffSet;
                     Vector3 tp = this.TouchMoveObj.transform.position;
                     // TateMove blocks slide only along y and all others only along x. The new
                     // position is written first and then clamped into [MoveMin, MoveMax].
                     if ((this.TouchMoveObj.name == "TateMove") ||
                         (this.TouchMoveObj.name == "TateMove (1)"))
                     {
-                        tp.y = a.y;
+                        tp.y = blockPos.y;
                         this.TouchMoveObj.transform.position = tp;
                         Vector3 tp2 = this.TouchMoveObj.transform.position;
                         if (this.TouchMoveObj.transform.position.y < this.MoveMin)
@@ -390,7 +390,7 @@ public class MofuCharCon : MonoBehaviour
                     }
                     else
                     {
-                        tp.x = a.x;
+                        tp.x = blockPos.x;
                         this.TouchMoveObj.transform.position = tp;
                         Vector3 tp2 = this.TouchMoveObj.transform.position;
                         if (this.TouchMoveObj.transform.position.x < this.MoveMin)

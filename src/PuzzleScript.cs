@@ -1729,8 +1729,8 @@ public class PuzzleScript : MonoBehaviour
         // children. The loop covers the 11 names "0" to "10".
         for (int i = 0; i < 11; i++)
         {
-            string Sa=string.Empty+i;
-            if(LinkGuiManager.RoomObj[2].transform.Find(Sa).gameObject.activeSelf==true){SelNum++;}
+            string childName=string.Empty+i;
+            if(LinkGuiManager.RoomObj[2].transform.Find(childName).gameObject.activeSelf==true){SelNum++;}
         }
         
         if(LinkGuiManager.RoomObj[2].transform.Find(n).gameObject.activeSelf==false)
@@ -1747,15 +1747,15 @@ public class PuzzleScript : MonoBehaviour
             SelNum--;
         }
 
-        int ItemList=0;
+        int ItemSlot=0;
         // Finds the ItemBox slot holding item 2 so its icon can show the current count. If no slot
-        // holds it, ItemList stays 0.
+        // holds it, ItemSlot stays 0.
         for (int i = 0; i < LinkItemBox.BoxItemNum.Length; i++)
         {
-            if(LinkItemBox.BoxItemNum[i]==2){ItemList=i;break;}
+            if(LinkItemBox.BoxItemNum[i]==2){ItemSlot=i;break;}
         }
         // SelNum ranges from 0 to 6 here, so AppleItemSprite needs at least 7 sprites.
-        LinkItemBox.ItemBoxObj[ItemList].transform.Find("ItemImage").gameObject.GetComponent<Image>().sprite=LinkItemBox.AppleItemSprite[SelNum];
+        LinkItemBox.ItemBoxObj[ItemSlot].transform.Find("ItemImage").gameObject.GetComponent<Image>().sprite=LinkItemBox.AppleItemSprite[SelNum];
 
         if(SelNum==6)
         {
