@@ -766,8 +766,7 @@ public class GuiManager : MonoBehaviour {
 	public void PushBackMenuGui()
 	{
 		EndImageObj.SetActive(true);
-		Color colorc = new Color(0,0,0,1);
-		EndImageObj.GetComponent<Image>().color = colorc;
+		EndImageObj.GetComponent<Image>().color = Color.black;
 		BGImageObj.GetComponent<Image>().sprite = BlackSplite;
 		LinkEndPanelScript.CloseEndPanel();
 	}
@@ -778,43 +777,43 @@ public class GuiManager : MonoBehaviour {
 	/// </summary>
 	bool ChackUseItem(int f)
 	{
-		bool dd = true;
+		bool canUse = true;
 		if(f == 16)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[1] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkItemBox.DelItemBox(1);
 			}
 		}
 		if(f == 17)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[4] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkItemBox.DelItemBox(4);
 			}
 		}
 		if(f == 18)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[2] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkItemBox.DelItemBox(2);
 			}
 		}
 		if(f == 19)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[3] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkItemBox.DelItemBox(3);
 			}
@@ -822,10 +821,10 @@ public class GuiManager : MonoBehaviour {
 
 		if(f == 22)//ボスモード解放用アイテム
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[8] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkItemBox.DelItemBox(8);
 			}
@@ -837,31 +836,31 @@ public class GuiManager : MonoBehaviour {
 			||f == LinkChangeRoom.ChangeZ0 + 6
 			)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[LinkChangeRoom.Z0Item0] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkChangeRoom.RoomChangeNum = 1;
 				LinkItemBox.DelItemBox(LinkChangeRoom.Z0Item0);
 			}
 			else if(LinkItemBox.ItemFlag[LinkChangeRoom.Z0Item1] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkChangeRoom.RoomChangeNum = 2;
 				LinkItemBox.DelItemBox(LinkChangeRoom.Z0Item1);
 			}
 			else if(LinkItemBox.ItemFlag[LinkChangeRoom.Z0Item2] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkChangeRoom.RoomChangeNum = 3;
 				LinkItemBox.DelItemBox(LinkChangeRoom.Z0Item2);
 			}
 			else if(LinkItemBox.ItemFlag[LinkChangeRoom.Z0Item3] == 1)
 			{
-				dd = true;
+				canUse = true;
 				UseItemSound();
 				LinkChangeRoom.RoomChangeNum = 4;
 				LinkItemBox.DelItemBox(LinkChangeRoom.Z0Item3);
@@ -870,16 +869,16 @@ public class GuiManager : MonoBehaviour {
 
 		if(f == 35)
 		{
-			dd = false;
+			canUse = false;
 			if(LinkItemBox.ItemFlag[10] == 1)
 			{
-				dd = true;
+				canUse = true;
 				// Code 35 starts the ending sequence instead of playing the normal item sound.
 				StartCoroutine(CoOpenDoorSound());
 				LinkItemBox.DelItemBox(10);
 			}
 		}
-		return dd;
+		return canUse;
 	}
 
 
@@ -1020,11 +1019,10 @@ public class GuiManager : MonoBehaviour {
 	IEnumerator CoSetRoomOut(GameObject room, GameObject oldroom, GameObject ui, GameObject go, string RLtag)
 	{
 		int n = int.Parse(go.name);
-		Vector3 WorldPos = Vector3.zero;
 
 		// Uses the hit point saved when the previous room was zoomed into, so leaving reverses the
 		// zoom. ZoomHitPos holds 100 slots, so room numbers must stay below 100.
-		WorldPos = ZoomHitPos [OldA];
+		Vector3 WorldPos = ZoomHitPos [OldA];
 
 
 		room.transform.SetParent(FrontCanvasObj.transform);

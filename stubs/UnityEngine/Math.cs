@@ -75,6 +75,7 @@ namespace UnityEngine
 		public Color (float r, float g, float b) : this (r, g, b, 1f) { }
 
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
+		public static Color black { get { return new Color (0, 0, 0, 1); } }
 
 		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
